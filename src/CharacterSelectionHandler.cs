@@ -46,10 +46,11 @@ public class CharacterSelectionHandler : MonoBehaviour {
 		c8 = false;
 		c9 = false;
 		c10 = false;
+		LockSetActive(1);
 
 		// Children 0-2 of each entry are the price and lock overlays; the first CharactersUnlocked
 		// entries are treated as owned, so a stored value of 3 clears entries 0, 1 and 2.
-		for (int b = 0; b < PlayerPrefs.GetInt("CharactersUnlocked"); b++)
+		for (int b = 0; b < PlayerPrefs.GetInt("CharactersUnlocked",1); b++)
 		{
 			characterProperties[b].transform.GetChild(0).gameObject.SetActive(false);
 			characterProperties[b].transform.GetChild(1).gameObject.SetActive(false);
@@ -116,6 +117,8 @@ public class CharacterSelectionHandler : MonoBehaviour {
             characterProperties[id].transform.GetChild(1).gameObject.SetActive(false);
             characterProperties[id].transform.GetChild(2).gameObject.SetActive(false);
             UnlockCars();
+            PlayerPrefs.SetInt("CharactersIslocked"+(id+1),1);
+            Locked.SetActive(false);
            
         }
         else if(id == 2 && PlayerPrefs.GetInt("CurrentCash")>=1000 )
@@ -131,6 +134,8 @@ public class CharacterSelectionHandler : MonoBehaviour {
             characterProperties[id].transform.GetChild(1).gameObject.SetActive(false);
             characterProperties[id].transform.GetChild(2).gameObject.SetActive(false);
             UnlockCars();
+            PlayerPrefs.SetInt("CharactersIslocked"+(id+1),1);
+            Locked.SetActive(false);
         }
         else
         {

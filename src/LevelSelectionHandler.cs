@@ -9,7 +9,7 @@ public class LevelSelectionHandler : MonoBehaviour {
     {
 		// The first LevelsUnlocked buttons have child 1, their lock overlay, hidden; a stored
 		// value of 4 opens buttons 0 to 3.
-		for (int a = 0; a < PlayerPrefs.GetInt("LevelsUnlocked"); a++)
+		for (int a = 0; a < PlayerPrefs.GetInt("LevelsUnlocked",1); a++)
 		{
 			levels[a].transform.GetChild(1).gameObject.SetActive(false);
 		}

@@ -10,9 +10,9 @@ public class LoadingHandler : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        // Level 1 goes through the cut scene first; every other level loads the game scene
-        // directly.
-        if(StaticClass.levelIndex == 1)
+        // Level 1 goes through the cut scene first, whose own loading screen then loads the game
+        // scene; every other level loads the game scene directly.
+        if(StaticClass.levelIndex == 1 && SceneManager.GetActiveScene().name != "CutScene")
         {
             async = SceneManager.LoadSceneAsync("CutScene");
         }

@@ -62,7 +62,7 @@ public class MenuSceneHandler : MonoBehaviour {
 				return;
 			}
 		}
-		else if(levelScreen.activeSelf == true && characterScreen.activeSelf == true)
+		else if(levelScreen.activeSelf == true)
 		{
 			if(Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 			{
