@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -65,7 +66,7 @@ namespace UnityEngine
 			List<MonoBehaviour> live = new List<MonoBehaviour>();
 			foreach (GameObject o in objects)
 				if (o.activeInHierarchy)
-					live.AddRange(o.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
+					live.AddRange(o.components.OfType<MonoBehaviour>());
 			foreach (MonoBehaviour b in live)
 				if (!b.started && b.enabled && b.gameObject.activeInHierarchy)
 				{
