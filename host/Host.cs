@@ -114,7 +114,7 @@ public static class Host
 		if (type == typeof(GameObject))
 			return GameObject.Find(arg);
 		if (typeof(Component).IsAssignableFrom(type))
-			return GameObject.Find(arg).GetComponent(type);
+			return GameObject.Find(arg)?.GetComponent(type);
 		return Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
 	}
 

@@ -85,9 +85,9 @@ public class GameMenuHandler : MonoBehaviour
 			Debug.Log ("血：" + bbb);
 		}
 		// After two seconds the bar stops refreshing and is hidden only if the last enemy hit has
-		// no health left.
+		// no health left or is gone.
 		if (vDecalManager.timeIndex >= 2) {
-			var value1 = hitInfo.gameObject.GetComponent<Invector.v_AIController> ().currentHealth / 100f;
+			var value1 = hitInfo != null ? hitInfo.gameObject.GetComponent<Invector.v_AIController> ().currentHealth / 100f : 0f;
 			vDecalManager.isSliderHP = false;
 			if (value1 <= 0) {
 				GameObject.Find ("Canvas").transform.Find ("Enemy_HP").gameObject.SetActive (false);

@@ -183,12 +183,13 @@ public class GlobalValue : MonoBehaviour {
         {
             try
             {
-                // A stored string that fails to parse leaves the previous in-memory value
-                // unchanged and nothing is rewritten.
+                // A stored string that fails to parse is taken as missing, and rewritten.
                 LastChoujiangTime = DateTime.Parse(str);
             }
             catch (Exception)
             {
+                LastChoujiangTime = DateTime.Now.AddDays(-1);
+                RefreshLastChoujiangTime();
             }
         }
     }
@@ -220,6 +221,8 @@ public class GlobalValue : MonoBehaviour {
             }
             catch (Exception)
             {
+                LastAutoOpenChoujiangTime = DateTime.Now.AddDays(-1);
+                RefreshLastAutoOpenChoujiangTime();
             }
         }
     }

@@ -22,17 +22,17 @@ public class NewBehaviourScript : MonoBehaviour {
 
 	void Update () {
 		mytext.text = crnt.ToString ();
-		// once keeps the win from being scheduled again on later frames.
+		// once keeps the win or the fail from being scheduled again on later frames, and the other
+		// after it.
 		if (crnt >= StaticClass.trgtnmbr && once) {
 			Debug.Log ("you Win");
 			Invoke ("LevelWinFunction", 3f);
 			once = false;
 		}
-		// This check has no once flag, so it schedules gameover every frame until levelfail is
-		// active.
-		if (GameObject.FindGameObjectWithTag ("Player").GetComponent<vThirdPersonController> ().currentHealth <= 0f && levelfail.activeSelf == false) {
+		if (GameObject.FindGameObjectWithTag ("Player").GetComponent<vThirdPersonController> ().currentHealth <= 0f && levelfail.activeSelf == false && once) {
 			Debug.Log ("player dead");
 			Invoke ("gameover", 3f);
+			once = false;
 		}
 	}
 	void gameover(){

@@ -297,6 +297,9 @@ public class GameTests
 		Assert.True(Shown("Enemy_HP"));
 		Run("Enemy1 currentHealth 0", "vDecalManager timeIndex 0", "vDecalManager isSliderHP true", "wait 2.1");
 		Assert.False(Shown("Enemy_HP"));
+		Run("Enemy1 currentHealth 45", "vDecalManager timeIndex 0", "vDecalManager isSliderHP true", "wait 1", "vDecalManager EnemyHit none", "wait 1.1");
+		Assert.False(Shown("Enemy_HP"));
+		Assert.False(vDecalManager.isSliderHP);
 	}
 
 	[Fact]
