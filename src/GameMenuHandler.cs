@@ -79,17 +79,17 @@ public class GameMenuHandler : MonoBehaviour
 	{
 		if (hitInfo != null) {
 			// Health is divided by 100 to fit the 0..1 slider, so 45 health shows as 0.45.
-			float bbb = hitInfo.gameObject.GetComponent<Invector.v_AIController> ().currentHealth / 100f;
-			GameObject.Find ("Canvas").transform.Find ("Enemy_HP").GetComponent<Slider> ().value = bbb;
+			float healthValue = hitInfo.gameObject.GetComponent<Invector.v_AIController> ().currentHealth / 100f;
+			GameObject.Find ("Canvas").transform.Find ("Enemy_HP").GetComponent<Slider> ().value = healthValue;
 			GameObject.Find ("Canvas").transform.Find ("Enemy_HP").gameObject.SetActive (true);
-			Debug.Log ("血：" + bbb);
+			Debug.Log ("血：" + healthValue);
 		}
 		// After two seconds the bar stops refreshing and is hidden only if the last enemy hit has
 		// no health left or is gone.
 		if (vDecalManager.timeIndex >= 2) {
-			var value1 = hitInfo != null ? hitInfo.gameObject.GetComponent<Invector.v_AIController> ().currentHealth / 100f : 0f;
+			var healthValue = hitInfo != null ? hitInfo.gameObject.GetComponent<Invector.v_AIController> ().currentHealth / 100f : 0f;
 			vDecalManager.isSliderHP = false;
-			if (value1 <= 0) {
+			if (healthValue <= 0) {
 				GameObject.Find ("Canvas").transform.Find ("Enemy_HP").gameObject.SetActive (false);
 			}
 		}
