@@ -70,7 +70,7 @@ public class CharacterSelectionHandler : MonoBehaviour {
 
 
 
-    void UnlockCars()
+    void UnlockCharacters()
     {
         for (int a = 0; a < PlayerPrefs.GetInt("CharactersUnlocked"); a++)
         {
@@ -116,7 +116,7 @@ public class CharacterSelectionHandler : MonoBehaviour {
             characterProperties[id].transform.GetChild(0).gameObject.SetActive(false);
             characterProperties[id].transform.GetChild(1).gameObject.SetActive(false);
             characterProperties[id].transform.GetChild(2).gameObject.SetActive(false);
-            UnlockCars();
+            UnlockCharacters();
             PlayerPrefs.SetInt("CharactersIslocked"+(id+1),1);
             Locked.SetActive(false);
            
@@ -133,7 +133,7 @@ public class CharacterSelectionHandler : MonoBehaviour {
             characterProperties[id].transform.GetChild(0).gameObject.SetActive(false);
             characterProperties[id].transform.GetChild(1).gameObject.SetActive(false);
             characterProperties[id].transform.GetChild(2).gameObject.SetActive(false);
-            UnlockCars();
+            UnlockCharacters();
             PlayerPrefs.SetInt("CharactersIslocked"+(id+1),1);
             Locked.SetActive(false);
         }
