@@ -115,7 +115,7 @@ public class GlobalValue : MonoBehaviour {
         {
             // Stored as 1 or 0; any stored value other than 1 reads as false, and a missing key
             // means sound off.
-            return PlayerPrefs.GetInt("allSoundPlay", 0) == 1 ? true : false;
+            return PlayerPrefs.GetInt("allSoundPlay", 0) == 1;
         }
         set
         {
