@@ -4,10 +4,8 @@ using UnityEngine.UI;
 public class GetPoint : MonoBehaviour
 {
     public Text number;
-    private int savenumber;
 
     public Text TargerNumber;
-    private int tnumber;
 
     public GameObject lvlwin;
 
@@ -22,12 +20,9 @@ public class GetPoint : MonoBehaviour
     {
         // Refreshed every frame from the shared static values, so the panel follows any change to
         // the count or target without events.
-        tnumber = StaticClass.trgtnmbr;
-        TargerNumber.text = tnumber.ToString();
+        TargerNumber.text = StaticClass.trgtnmbr.ToString();
 
-        savenumber = NewBehaviourScript.crnt;
-
-        number.text = savenumber.ToString();
+        number.text = NewBehaviourScript.crnt.ToString();
 
     }
 }
